@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Ironic.LiveGraph;
 
 namespace Ironic
 {
@@ -983,7 +984,7 @@ namespace Ironic
 					{
 						temp = new float[m_autoQueue.Count];   //new local buffer
 						
-						for(loop=0;loop<m_autoQueue.Count;loop++)
+						for(loop=0;loop<temp.Length;loop++)
 							temp[loop] = popFromQueue();    //copy data
 						
 						meanValue = calculateMean(temp);    //mean figure
@@ -1333,6 +1334,17 @@ namespace Ironic
 			m_autoQueue.Enqueue(value);
 			System.Threading.Monitor.Exit(m_autoQueue);
 		}
+
+		/// <summary>
+		/// Internal - take the oldest value off the Autoscale queue
+		/// </summary>
+		private float popFromQueue()
+		{
+			System.Threading.Monitor.Enter(m_autoQueue);
+			float value = (float)m_autoQueue.Dequeue();
+			System.Threading.Monitor.Exit(m_autoQueue);
+			return(value);
+		}
 		
 		/// <summary>
 		/// Internal - calculate the standard deviation
@@ -1514,6 +1526,9 @@ namespace Ironic
 		{
 			int max;
 			int temp;
+
+			if(m_enablescroll == false)                         //do we have access?
+				return;                                         //no.
 
 			temp = (int)numericUpDown2.Value;				//get max value
 			// Each wheel notch moves the maximum by 10% of its current value, rounded. For

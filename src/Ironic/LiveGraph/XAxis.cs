@@ -77,6 +77,30 @@ namespace Ironic.LiveGraph
 		#endregion
 
 		/// <summary>
+		/// Constructs an X-Axis with the default divisions, time values, units, fonts and colours
+		/// </summary>
+		public XAxis()
+		{
+			SetStyle (System.Windows.Forms.ControlStyles.ResizeRedraw , true);
+			SetStyle (System.Windows.Forms.ControlStyles.UserPaint , true);
+			SetStyle (System.Windows.Forms.ControlStyles.AllPaintingInWmPaint , true);
+			SetStyle (System.Windows.Forms.ControlStyles.DoubleBuffer , true);
+
+			m_axiscolour = Color.Black;
+			m_labelcolour = Color.Black;
+			m_valuecolour = Color.Black;
+			m_labelFont = new Font ("Arial" , 10 , FontStyle.Bold);
+			m_valueFont = new Font ("Arial" , 8);
+			m_units = "Samples";
+			m_starttime = 0;
+			m_time = 0;
+			m_timeinterval = 1;
+			m_xAxisStartWidth = Const_xAxisStartWidth;
+			m_NumberPointsX = 30;
+			Resize += new EventHandler (Ctrl_Resize);
+		}
+
+		/// <summary>
 		/// Sets the start width of the X-Axis
 		/// </summary>
 		/// <param name="width"> The width in percentage</param>

@@ -74,6 +74,27 @@ namespace Ironic.LiveGraph
 		#endregion //Private variables
 
 		/// <summary>
+		/// Constructs a Y-Axis with the default range, divisions, units, fonts and colours
+		/// </summary>
+		public YAxis ()
+		{
+			SetStyle (ControlStyles.ResizeRedraw , true);
+			SetStyle (ControlStyles.UserPaint , true);
+			SetStyle (ControlStyles.AllPaintingInWmPaint , true);
+			SetStyle (ControlStyles.DoubleBuffer , true);
+
+			m_axiscolour = Color.Black;
+			m_labelcolour = Color.Black;
+			m_valuecolour = Color.Black;
+			m_labelFont = new Font ("Arial" , 10 , FontStyle.Bold);
+			m_valueFont = new Font ("Arial" , 8);
+			m_units = "Units";
+			m_yMin = 0;
+			m_yMax = 100;
+			m_NumberPointsY = 5;
+		}
+
+		/// <summary>
 		/// OnPaint override
 		/// </summary>
 		/// <param name="e">paint event arguments</param>
