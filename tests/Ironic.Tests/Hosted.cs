@@ -30,6 +30,15 @@ namespace Ironic.Tests
 			return (T)Chart.Controls.Find(name, true)[0];
 		}
 
+		/// <summary>What a part of the control paints.</summary>
+		public System.Drawing.Bitmap Snap(string name)
+		{
+			var part = Part<Control>(name);
+			var bitmap = new System.Drawing.Bitmap(part.Width, part.Height);
+			part.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, part.Width, part.Height));
+			return bitmap;
+		}
+
 		public void Dispose()
 		{
 			Form.Dispose();

@@ -312,6 +312,97 @@ namespace Ironic.LiveGraph
 		#region Overrides
 
 		/// <summary>
+		/// OnPaint override: draws the background, the grid lines and each active line's values
+		/// </summary>
+		/// <param name="e"> Paint event arguments data</param>
+		protected override void OnPaint (PaintEventArgs e)
+		{
+			Rectangle cRect = ClientRectangle;
+			// A bitmap of zero size cannot be created
+			if (cRect.Width < 1 || cRect.Height < 1 )
+				return;
+
+			Bitmap backbuffer = new Bitmap (cRect.Width, cRect.Height);
+			Graphics g = Graphics.FromImage (backbuffer);
+			g.SmoothingMode = SmoothingMode.AntiAlias;
+
+			// Background: the chart image or the blend when the chart background is in use
+			if ( m_colourmode && m_image != null )
+				g.DrawImage (m_image, cRect);
+			else if ( m_colourmode )
+			{
+				LinearGradientBrush bgBrush = new LinearGradientBrush (cRect, m_colour1, m_colour2, LinearGradientMode.Horizontal);
+				g.FillRectangle (bgBrush, cRect);
+				bgBrush.Dispose();
+			}
+			else
+				g.Clear (BackColor);
+
+			// The axes' scale: sample k at k X divisions, the Y range from the bottom (100%) to
+			// 10% of the height, the top not under 30 px, as the Y-Axis draws its own
+			int divisionsX = m_XAxis.getNumberPointsX ();
+			int divisionsY = m_YAxis.getNumberPointsY ();
+			float spacingX = m_XAxis.getPixelSpacingX ();
+			m_xAxisStartWidth = 0;
+			m_xAxisEndWidth = (int)(divisionsX * spacingX);
+			m_yAxisStartHeight = convertToCoord (YAxis.Const_yAxisStartHeight, cRect.Height);
+			m_yAxisEndHeight = convertToCoord (YAxis.Const_yAxisEndHeight, cRect.Height);
+			if ( m_yAxisEndHeight < YAxis.MAXDIVISIONS ) m_yAxisEndHeight = YAxis.MAXDIVISIONS;
+			float yMin = m_YAxis.getYMin ();
+			float scaleY = (m_yAxisStartHeight - m_yAxisEndHeight) / (m_YAxis.getYMax () - yMin);
+
+			if ( m_GridLines )
+			{
+				float spacingY = (float)(m_yAxisStartHeight - m_yAxisEndHeight) / divisionsY;
+				for (int i=0; i <= divisionsX; i++)
+					g.DrawLine (StaticPenGrid, m_xAxisStartWidth + i*spacingX, m_yAxisEndHeight, m_xAxisStartWidth + i*spacingX, m_yAxisStartHeight);
+				for (int i=0; i <= divisionsY; i++)
+					g.DrawLine (StaticPenGrid, m_xAxisStartWidth, m_yAxisStartHeight - i*spacingY, m_xAxisEndWidth, m_yAxisStartHeight - i*spacingY);
+			}
+
+			lock (m_inputQueue)
+			{
+				for (int line=1; line <= plotLines.Length; ++line)
+				{
+					PlotLine plotLine = plotLines[line-1];
+					if ( plotLine == null || m_inputQueue[line-1] == null ) continue;
+					// Values left over after the divisions were lowered are not shown
+					while ( m_inputQueue[line-1].Count > divisionsX + 1 )
+						deQueue (line);
+					object[] values = m_inputQueue[line-1].ToArray ();
+					PointF[] points = new PointF[values.Length];
+					for (int k=0; k < values.Length; ++k)
+						points[k] = new PointF (m_xAxisStartWidth + k*spacingX, m_yAxisStartHeight - ((float)values[k] - yMin)*scaleY);
+					// A line at -1 (ignore) takes the chart's smoothing
+					float tension = ( plotLine.tension >= 0 ) ? plotLine.tension : m_Smoothing;
+
+					if ( points.Length > 1 && m_PlotStyle == Ironic.LineStyles.FillStyle )
+					{
+						GraphicsPath area = new GraphicsPath ();
+						area.AddCurve (points, tension);
+						area.AddLine (points[points.Length-1].X, m_yAxisStartHeight, points[0].X, m_yAxisStartHeight);
+						area.CloseFigure ();
+						g.FillPath (plotLine.brush, area);
+						area.Dispose ();
+					}
+					if ( points.Length > 1 && m_PlotStyle != Ironic.LineStyles.PointStyle )
+						g.DrawCurve (plotLine.pen, points, tension);
+					if ( m_PlotStyle == Ironic.LineStyles.PointStyle || m_PlotStyle == Ironic.LineStyles.LineAndPointStyle )
+					{
+						SolidBrush marker = new SolidBrush (plotLine.pen.Color);
+						foreach (PointF point in points)
+							g.FillEllipse (marker, point.X - 3, point.Y - 3, 6, 6);
+						marker.Dispose ();
+					}
+				}
+			}
+			// double buffering
+			e.Graphics.DrawImage (backbuffer, 0, 0);
+			g.Dispose ();
+			backbuffer.Dispose ();
+		}
+
+		/// <summary>
 		///  No painting on system requirements, Painting only done on request
 		/// </summary>
 		/// <param name="e"> Paint event arguments data</param>

@@ -322,6 +322,61 @@ namespace Ironic.LiveGraph
 		}
 
 		/// <summary>
+		/// OnPaint override
+		/// </summary>
+		/// <param name="e">paint event arguments</param>
+		protected override void OnPaint (System.Windows.Forms.PaintEventArgs e)
+		{
+			Rectangle cRect = ClientRectangle;
+			// A bitmap of zero size cannot be created
+			if (cRect.Width < 1 || cRect.Height < 1 )
+				return;
+
+			Bitmap backbuffer = new Bitmap (cRect.Width, cRect.Height);
+			Graphics g = Graphics.FromImage (backbuffer);
+			Pen p = new Pen (m_axiscolour, 2);
+			SolidBrush valuebrush = new SolidBrush (m_valuecolour);
+			SolidBrush brush = new SolidBrush (m_labelcolour);
+			StringFormat format = new StringFormat ();
+			format.Alignment = StringAlignment.Center;
+			StringFormat format2 = new StringFormat ();
+			format2.Alignment = StringAlignment.Far;
+
+			m_xAxisHeight = convertToCoord (Const_xAxisHeight, cRect.Height);
+			// X-Axis line
+			g.DrawLine (p, m_xAxisStartWidth, m_xAxisHeight, m_xAxisEndWidth, m_xAxisHeight);
+
+			// The divisions hold the last m_NumberPointsX+1 samples, so the first shows the start
+			// time until the chart is full, then the time of the oldest sample still drawn
+			float first = m_time - (m_NumberPointsX + 1)*m_timeinterval;
+			if ( (first - m_starttime)*m_timeinterval < 0 ) first = m_starttime;
+			// To avoid values running into each other, only every step-th division is labelled
+			string widest = ((float) Math.Round(first + m_NumberPointsX*m_timeinterval, 2)).ToString();
+			int step = Math.Max (1, (int)Math.Ceiling ((g.MeasureString (widest, m_valueFont).Width + 4)/m_pixelSpacingX));
+			for (int i=0; i <= m_NumberPointsX; i++)
+			{
+				float x = m_xAxisStartWidth + i*m_pixelSpacingX;
+				g.DrawLine (p, x, m_xAxisHeight, x, m_xAxisHeight + 5);
+				// An interval of zero hides the values
+				if ( m_timeinterval == 0 || (i%step) != 0 ) continue;
+				string label = ((float) Math.Round(first + i*m_timeinterval, 2)).ToString();
+				g.DrawString (label, m_valueFont, valuebrush, x, m_xAxisHeight + 7, format);
+			}
+			// X-Axis label, ending at its place so that it stays inside the control
+			g.DrawString (m_units, m_labelFont, brush, convertToCoord (ConstxAxisLabelX, cRect.Width), convertToCoord (ConstxAxisLabelY, cRect.Height), format2);
+			// double buffering
+			e.Graphics.DrawImage (backbuffer, 0, 0);
+
+			p.Dispose();
+			valuebrush.Dispose();
+			brush.Dispose();
+			format.Dispose();
+			format2.Dispose();
+			g.Dispose();
+			backbuffer.Dispose();
+		}
+
+		/// <summary>
 		/// Event for resizing the X-Axis
 		/// </summary>
 		private void Ctrl_Resize(object sender, EventArgs e)
