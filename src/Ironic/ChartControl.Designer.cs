@@ -118,7 +118,7 @@ namespace Ironic
 			// 
 			this.button1.ImageList = this.imageList1;
 			this.button1.ImageIndex = 1;
-			this.button1.Location = new System.Drawing.Point(4, 30);
+			this.button1.Location = new System.Drawing.Point(4, 4);
 			this.button1.Name = "button1";
 			this.button1.Size = new System.Drawing.Size(24, 24);
 			this.button1.Click += new System.EventHandler(this.button1_Click);

@@ -186,18 +186,15 @@ namespace Ironic.LiveGraph
 		/// Defines the plotting type to use for the chart
 		/// </summary>
 		/// <param name="in"> The type to plot the figure <b>Ironic.LineStyles</b></param>
-		/// <remarks> Currently only supports enumeration LineStyle</remarks>
 		public void setPlotStyle ( Ironic.LineStyles @in )
 		{
 			m_PlotStyle = @in;
 			Invalidate();
 		}
 		/// <summary>
-		/// Whether to display the chart in mono-colour mode or not
+		/// Whether to display the chart background image/blend or the plain background colour
 		/// </summary>
-		/// <param name="colourmode"> <b>true</b> to display the chart in mono-colour mode</param>
-		/// <remarks> When set to <b>true</b> will plot the chart in one single mono-colour, 
-		/// ignoring the colours specified in the setPlotLine function</remarks>
+		/// <param name="colourmode"> <b>true</b> for the background image or, with none set, the blend of the background colours</param>
 		public void setColourMode ( bool colourmode)
 		{
 			m_colourmode = colourmode;

@@ -55,8 +55,7 @@ namespace Ironic.LiveGraph
 		private float m_starttime;
 		private float m_timeinterval;
 		/// <summary>
-		/// Number of divisions, kept within 2..MAXDIVISIONS by setNumberPointsX; it is zero until
-		/// that succeeds, so spacing divides by zero until then.
+		/// Number of divisions, 30 at first and kept within 2..MAXDIVISIONS by setNumberPointsX.
 		/// </summary>
 		private int m_NumberPointsX;
 		/// <summary>
@@ -406,8 +405,7 @@ namespace Ironic.LiveGraph
 			{
 				m_xAxisEndWidth = convertToCoord(Const_xAxisEndWidth, Width);
 			}
-			// Pixels per division, e.g. (480 - 0) / 10 = 48. With no division count set this gives
-			// infinity or NaN.
+			// Pixels per division, e.g. (480 - 0) / 10 = 48.
 			m_pixelSpacingX = (float)( m_xAxisEndWidth - m_xAxisStartWidth ) / m_NumberPointsX;
 		}
 		/// <summary>

@@ -60,8 +60,7 @@ namespace Ironic.LiveGraph
 		private int m_yAxisEndHeight;
 		private float m_pixelSpacingY;
 		/// <summary>
-		/// Kept within 2..MAXDIVISIONS by setNumberPointsY; until then it is zero and every spacing
-		/// division by it fails.
+		/// 5 at first and kept within 2..MAXDIVISIONS by setNumberPointsY.
 		/// </summary>
 		private int m_NumberPointsY;
 		/// <summary>
