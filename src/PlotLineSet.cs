@@ -123,7 +123,7 @@ public class PlotLineSet
 	}
 	[Category("Ironic Chart General")]
 	[Description("Drawing line tension (used in drawing a fitted curve)  Range 0 to 10 (0 being maximum tension) and -1 to ignore")]
-	[DefaultValue(-1d)]
+	[DefaultValue(-1f)]
 	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 	[Browsable(true)]
 	public float LineTension
@@ -142,7 +142,7 @@ public class PlotLineSet
 	}
 	[Category("Ironic Chart General")]
 	[Description("Line Width")]
-	[DefaultValue(1d)]
+	[DefaultValue(2f)]
 	[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 	[Browsable(true)]
 	public float LineWidth

@@ -341,7 +341,7 @@ namespace Ironic
 		/// Sets or gets the number of samples used by the autoscale function
 		/// </summary>
 		[Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), 
-		CategoryAttribute("Ironic Chart General"), DefaultValue(20),
+		CategoryAttribute("Ironic Chart General"), DefaultValue(50),
 		Description("Sets the Autoscale sample size")]				
 		public int AutoScaleSize
 		{			

@@ -88,6 +88,19 @@ namespace Ironic.Tests
 		}
 
 		[Fact]
+		public void MaxPlotLinesBelongsToEachChart()
+		{
+			using (var host = new Hosted())
+			using (var other = new ChartControl())
+			{
+				other.MaxPlotLines = 20;
+				Assert.Equal(10, host.Chart.MaxPlotLines);
+				host.Chart.setPlotLine(15, Pens.Red, "dropped");
+				host.Chart.resetAll();
+			}
+		}
+
+		[Fact]
 		public void WrongLicenseKeyKeepsTheTrialLabel()
 		{
 			using (var host = new Hosted())

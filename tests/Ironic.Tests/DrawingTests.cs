@@ -40,6 +40,32 @@ namespace Ironic.Tests
 			return (float)((int)(width * 0.96) - 55) / host.Chart.XAxisDivisions;
 		}
 
+		/// <summary>A chart that paints one of its parts into a given Graphics, as a parent may.</summary>
+		private sealed class PaintingChart : ChartControl
+		{
+			public void PaintPart(System.Windows.Forms.Control part, Graphics g)
+			{
+				InvokePaint(part, new System.Windows.Forms.PaintEventArgs(g, part.ClientRectangle));
+			}
+		}
+
+		[Fact]
+		public void PaintingTheYAxisOrKeyLeavesTheCallersGraphicsUsable()
+		{
+			using (var chart = new PaintingChart())
+			using (var bitmap = new Bitmap(200, 200))
+			using (var g = Graphics.FromImage(bitmap))
+			{
+				chart.setPlotLine(1, Pens.Red, "one");
+				var key = chart.Controls.Find("panel10", true)[0].Controls[0];
+				foreach (var part in new[] { chart.Controls.Find("m_yAxis", true)[0], key })
+				{
+					chart.PaintPart(part, g);
+					g.DrawLine(Pens.Black, 0, 0, 1, 1);
+				}
+			}
+		}
+
 		[Fact]
 		public void TwoLinesAreDrawnAtTheirRowsInTheirColours()
 		{

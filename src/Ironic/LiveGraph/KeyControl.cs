@@ -249,7 +249,6 @@ namespace Ironic.LiveGraph
 			format.Dispose();
 			labelbrush.Dispose();
 			backbuffer.Dispose();
-			e.Graphics.Dispose();
 			g.Dispose();
 
 		}

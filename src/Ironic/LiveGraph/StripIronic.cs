@@ -30,9 +30,9 @@ namespace Ironic.LiveGraph
 		#endregion
 		#region Private variables
 		/// <summary>
-		/// Static, so setMaxLines on one chart changes the line count seen by every chart.
+		/// The line count of this chart; the arrays built in InitializeControl have this length.
 		/// </summary>
-		private static int m_maxplotlines = 10;
+		private int m_maxplotlines = 10;
 		private Image m_image ;
 		private Color m_colour1 = new Color();
 		private Color m_colour2 = new Color();

@@ -172,9 +172,11 @@ namespace Ironic.LiveGraph
 			if (invisible)
 			{
 				// With no axis drawn the plot can use the whole width, so the end edge becomes
-				// Width. Turning it visible again keeps this edge until the next resize.
+				// Width. Turning it visible again restores the 96% edge.
 				m_xAxisEndWidth = Width;
 			}
+			else
+				m_xAxisEndWidth = convertToCoord(Const_xAxisEndWidth, Width );
 			setSpacing();
 		}
 		/// <summary>

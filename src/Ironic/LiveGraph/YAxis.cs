@@ -180,7 +180,6 @@ namespace Ironic.LiveGraph
 			format.Dispose();
 			backbuffer.Dispose();
 			g.Dispose();
-			e.Graphics.Dispose();
 		}
 
 		/// <summary>
