@@ -295,12 +295,10 @@ namespace Ironic
 		public bool HideYAxis
 		{			
 			set{
-				int xAx = 0;
 				panel4.Width = (value==true?0:m_yaxiswidth);
-				xAx = (value==true?0:m_yaxiswidth);
 				// The X axis start offset follows the Y axis width so that the X labels line up
 				// with the chart area when the Y axis is hidden.
-				m_xAxis.setStartWidth(xAx);
+				m_xAxis.setStartWidth(value==true?0:m_yaxiswidth);
 				m_yAxis.setYAxisInvisible(value);
 				m_xAxis.Invalidate();
 				m_Strip.Invalidate();}
@@ -398,8 +396,7 @@ namespace Ironic
 				// handler applies it and reverts it if it is refused.
 				numericUpDown2.Value = (decimal)value;}	
 			get{			
-				decimal temp = numericUpDown2.Value;
-				return((float)temp);}
+				return((float)numericUpDown2.Value);}
 		}
 		
 		/// <summary>
@@ -413,8 +410,7 @@ namespace Ironic
 			set{	
 				numericUpDown3.Value = (decimal)value;}	
 			get{			
-				decimal temp = numericUpDown3.Value;
-				return((float)temp);}
+				return((float)numericUpDown3.Value);}
 		}
 		
 		/// <summary>
@@ -977,7 +973,7 @@ namespace Ironic
 				{                                   //yes.
 					// Only the first value of each call feeds the autoscale buffer, so the range
 					// follows whichever line is listed first.
-					addToQueue((float)value[0]);        //add data to the buffer
+					addToQueue(value[0]);               //add data to the buffer
 					// Nothing is recalculated until the buffer holds at least AutoScaleSize
 					// samples.
 					if(m_autoQueue.Count>=m_AutoScaleSize)  //current size of buffer
@@ -1534,7 +1530,7 @@ namespace Ironic
 			// Each wheel notch moves the maximum by 10% of its current value, rounded. For
 			// example, 100 moves by 10, while 4 rounds to 0 and is raised to 1 so the wheel always
 			// has an effect.
-			max = (int)Math.Round((double)temp * 0.1);				//10% - must be at least one
+			max = (int)Math.Round(temp * 0.1);						//10% - must be at least one
 	
 			if(max<1)
 				max = max + 1;                                //cut up a procedure if more User friendly
@@ -1546,11 +1542,11 @@ namespace Ironic
 	
 			// The step is applied only if the result stays within the control's limits; otherwise
 			// the wheel notch is dropped instead of clamped.
-			if((decimal)temp <= numericUpDown2.Maximum)          //enough room?
+			if(temp <= numericUpDown2.Maximum)                   //enough room?
 			{                                                 //yes.
 				if(temp>= numericUpDown2.Minimum)				  //valid input?
 				{												  //yes
-					numericUpDown2.Value = (decimal)temp;         //update
+					numericUpDown2.Value = temp;                  //update
 				}						
 			}	
 		}
@@ -1624,12 +1620,12 @@ namespace Ironic
 	
 			// Both limits are moved together or not at all, so the range keeps its width while it
 			// is dragged.
-			if((decimal)maxY<=numericUpDown2.Maximum)           //enough room?
+			if(maxY<=numericUpDown2.Maximum)                    //enough room?
 			{                                                   //yes.
-				if((decimal)minY>=numericUpDown3.Minimum)          //enough room?
+				if(minY>=numericUpDown3.Minimum)                   //enough room?
 				{                                             //yes.
-					numericUpDown2.Value=(decimal)maxY;			//update
-					numericUpDown3.Value=(decimal)minY;        //update
+					numericUpDown2.Value=maxY;			//update
+					numericUpDown3.Value=minY;        //update
 				}												                             
 			}	
 		}
@@ -1644,7 +1640,7 @@ namespace Ironic
 		// A rejected division count is replaced by the axis's current count, and the display is
 		// refreshed in either case.
 		if(setXAxisDivision((int)numericUpDown1.Value) == false)
-				numericUpDown1.Value = (decimal)m_xAxis.getNumberPointsX();
+				numericUpDown1.Value = m_xAxis.getNumberPointsX();
 			
 			stagedUpdate();                      //re-load the display
 		}
@@ -1658,7 +1654,7 @@ namespace Ironic
 		{
 
 			if(setYAxisDivision((int)numericUpDown4.Value) == false)
-				numericUpDown4.Value = (decimal)m_yAxis.getNumberPointsY();
+				numericUpDown4.Value = m_yAxis.getNumberPointsY();
 			
 			stagedUpdate();                      //re-load the display
 		}

@@ -104,8 +104,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getBackgroundColour1()
 		{
-			Color r = colour1;
-			return r;
+			return colour1;
 		}
 		/// <summary>
 		/// Sets a second background colour
@@ -121,8 +120,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getBackgroundColour2()
 		{
-			Color r = colour2;
-			return r;
+			return colour2;
 		}
 		/// <summary>
 		/// Sets the colour of the legend keys
@@ -138,8 +136,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getLabelColour()
 		{
-			Color r = m_labelcolour;
-			return r;
+			return m_labelcolour;
 		}
 
 		/// <summary>
@@ -156,8 +153,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The font</returns>
 		public Font getLabelFont()
 		{
-			Font r = m_labelfont;
-			return r;
+			return m_labelfont;
 		}
 
 		#region Overrides
@@ -186,20 +182,15 @@ namespace Ironic.LiveGraph
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			//paint graph backgorund
 			g.Clear (Color.White);
-			Color c1 , c2;
-			c1 = colour1;
-			c2 = colour2;
 			// Left-to-right gradient from colour1 to colour2; with equal colours the fill is
 			// plain.
-			LinearGradientBrush bgBrush = new LinearGradientBrush (cRect, c1, c2 , LinearGradientMode.Horizontal);
+			LinearGradientBrush bgBrush = new LinearGradientBrush (cRect, colour1, colour2 , LinearGradientMode.Horizontal);
 			// Fill background
 			g.FillRectangle(bgBrush, cRect);
 			bgBrush.Dispose();
 
 			StringFormat format = new StringFormat();
-			Color c3;
-			c3 = m_labelcolour;
-			SolidBrush labelbrush = new SolidBrush(c3);
+			SolidBrush labelbrush = new SolidBrush(m_labelcolour);
 		
 			//print keys here
 			// store position of keys, line drawn relative to the top of h box
@@ -240,7 +231,7 @@ namespace Ironic.LiveGraph
 					if ( keycount%2 != 0 ) yHeight = 45;
 					// The text box is one full slot wide, 135 px, so a long name is clipped
 					// instead of spilling into the next slot.
-					RectangleF rect = new RectangleF((float) keycount*135+20 , yHeight , 135 , 20);
+					RectangleF rect = new RectangleF(keycount*135+20 , yHeight , 135 , 20);
 					g.DrawString (keyname, m_labelfont, labelbrush, rect , format);
 					keycount -= 1;
 			}

@@ -215,8 +215,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getGridlineColour()
 		{
-			Color r = StaticPenGrid.Color;
-			return r;
+			return StaticPenGrid.Color;
 		}
 		/// <summary>
 		/// Sets the first background colour of the chart
@@ -232,8 +231,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getBackgroundColour1()
 		{
-			Color r = m_colour1;
-			return r;
+			return m_colour1;
 		}
 		/// <summary>
 		/// Sets the second background colour of the chart
@@ -249,8 +247,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The colour</returns>
 		public Color getBackgroundColour2()
 		{
-			Color r = m_colour2;
-			return r;
+			return m_colour2;
 		}
 		/// <summary>
 		/// Sets the background image to use which overrides the background colours
@@ -267,8 +264,7 @@ namespace Ironic.LiveGraph
 		/// <returns> The image</returns>
 		public Image getChartImage()
 		{
-			Image r = m_image;
-			return r;
+			return m_image;
 		}
 		/// <summary>
 		/// Gets the maximum number of plottable lines
@@ -276,8 +272,7 @@ namespace Ironic.LiveGraph
 		/// <returns> Maximum number of plottable lines as an <b>int</b></returns>
 		public int getMaxLines()
 		{
-			int r = m_maxplotlines;
-			return r;
+			return m_maxplotlines;
 		}
 		/// <summary>
 		/// Sets the maximum number of plottable lines on the chart

@@ -284,8 +284,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getLabelColour()
 		{
-			Color r = m_labelcolour;
-			return r;
+			return m_labelcolour;
 		}
 		/// <summary>
 		/// Sets the colour for the axis line
@@ -301,8 +300,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getAxisColour()
 		{
-			Color r = m_axiscolour;
-			return r;
+			return m_axiscolour;
 		}
 		/// <summary>
 		/// Sets the colour of the X-Axis values
@@ -318,8 +316,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getValueColour ()
 		{
-			Color r = m_valuecolour;
-			return r;
+			return m_valuecolour;
 		}
 
 		/// <summary>

@@ -157,7 +157,7 @@ namespace Ironic.LiveGraph
 				string label = ((float) Math.Round(i*interval + m_yMin, 2)).ToString();
 				// The label is raised by ConstyLabelHeight so it sits above its tick rather than
 				// straddling it.
-				g.DrawString (label, m_valueFont, valuebrush , (float)(yAxisWidth - 5), y - ConstyLabelHeight , format);
+				g.DrawString (label, m_valueFont, valuebrush , yAxisWidth - 5, y - ConstyLabelHeight , format);
 			}
 			// Y-Axis line
 			g.DrawLine (p, yAxisWidth, m_yAxisStartHeight, yAxisWidth, m_yAxisStartHeight - m_NumberPointsY*m_pixelSpacingY);
@@ -344,8 +344,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getLabelColour()
 		{
-			Color r = m_labelcolour;
-			return r;
+			return m_labelcolour;
 		}
 		/// <summary>
 		/// Sets the colour for the axis line
@@ -361,8 +360,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getAxisColour()
 		{
-			Color r = m_axiscolour;
-			return r;
+			return m_axiscolour;
 		}
 		/// <summary>
 		/// Sets the colour of the Y-Axis values
@@ -378,8 +376,7 @@ namespace Ironic.LiveGraph
 		/// <returns>The colour</returns>
 		public Color getValueColour ()
 		{
-			Color r = m_valuecolour;
-			return r;
+			return m_valuecolour;
 		}
 
 		#region Helper functions
