@@ -176,7 +176,7 @@ public class PlotLineConverter:TypeConverter
 	{
 		Type[] type = null;
 		PlotLineSet trace;
-		ConstructorInfo plotpoint = null;
+		ConstructorInfo constructor = null;
 
 		trace = null;
 
@@ -195,7 +195,7 @@ public class PlotLineConverter:TypeConverter
 			// Picks the six-argument overload whose fourth parameter is Image, so generated code
 			// calls the constructor that keeps the fill image rather than the int overload that
 			// discards it.
-			plotpoint = typeof(PlotLineSet).GetConstructor(type);
+			constructor = typeof(PlotLineSet).GetConstructor(type);
 
 			trace = (PlotLineSet)value;
 
@@ -209,7 +209,7 @@ public class PlotLineConverter:TypeConverter
 			values[5] = trace.width;
 
 			// The values must follow the same order and types as the constructor chosen above.
-			return new InstanceDescriptor(plotpoint , values);
+			return new InstanceDescriptor(constructor , values);
 		}
 
 		return base.ConvertTo(context,culture,value,destinationType);

@@ -930,13 +930,11 @@ namespace Ironic
 		/// <param name="value">the value to be plotted</param>
 		public void plotValue(int line, float value)
 		{
-			int[] temp = null;
-			float[] temp2 = null;
-			temp = new int[1];
-			temp2 = new float[1];
-			temp[0] = line;                        //our line number to be plotted to
-			temp2[0] = value;                      //the value
-            plotMultipleValues(temp,temp2);        //call the multiple points function
+			int[] lines = new int[1];
+			float[] values = new float[1];
+			lines[0] = line;                       //our line number to be plotted to
+			values[0] = value;                     //the value
+            plotMultipleValues(lines,values);      //call the multiple points function
 		}
 	
 		/// <param name="line">An array of integer data to denote the lines to be plotted to. 
@@ -1346,38 +1344,38 @@ namespace Ironic
 		/// Internal - calculate the standard deviation
 		/// </summary>
 		/// <param name="mean">the mean value to be used in calculation</param>
-		/// <param name="in1">the Autoscale buffer</param>
-		private double calculateSD(float[] in1,float mean)
+		/// <param name="buffer">the Autoscale buffer</param>
+		private double calculateSD(float[] buffer,float mean)
 		{
 			double temp = 0;
 
-			for(int loop=0;loop<in1.Length;loop++)
+			for(int loop=0;loop<buffer.Length;loop++)
 			{
-				double work = in1[loop]-mean;
+				double work = buffer[loop]-mean;
 				temp += (work*work);
 			}
 			
 			// This is the sample deviation, dividing by n-1. AutoScaleSize only accepts values
 			// above 1, so the buffer passed here holds at least two items and the divisor is never
 			// zero.
-			return(Math.Sqrt(temp/(in1.Length - 1)));  //and return standard deviation
+			return(Math.Sqrt(temp/(buffer.Length - 1)));  //and return standard deviation
 		}
 
 	
 		/// <summary>
 		/// Internal - calculate the mean
 		/// </summary>
-		/// <param name="in1">the buffer of data</param>
-		private float calculateMean(float[] in1)
+		/// <param name="buffer">the buffer of data</param>
+		private float calculateMean(float[] buffer)
 		{
 			float mean = 0;
 
-			for(int loop=0;loop<in1.Length;loop++)
-				mean+=in1[loop];                        //add point
+			for(int loop=0;loop<buffer.Length;loop++)
+				mean+=buffer[loop];                     //add point
 			
 			// The input is never empty here, because the autoscale check guarantees at least
 			// AutoScaleSize entries.
-			mean = mean / in1.Length;            //average
+			mean = mean / buffer.Length;         //average
 			
 			return(mean);                            //and return mean
 		}   

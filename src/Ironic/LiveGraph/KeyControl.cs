@@ -93,10 +93,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Set first background colour
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setBackgroundColour1(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setBackgroundColour1(Color colour)
 		{
-			colour1 = @in;
+			colour1 = colour;
 		}
 		/// <summary>
 		/// Gets the first background colour
@@ -109,10 +109,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets a second background colour
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setBackgroundColour2(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setBackgroundColour2(Color colour)
 		{
-			colour2 = @in;
+			colour2 = colour;
 		}
 		/// <summary>
 		/// Gets the second background colour
@@ -125,10 +125,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour of the legend keys
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setLabelColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setLabelColour(Color colour)
 		{
-			m_labelcolour = @in;
+			m_labelcolour = colour;
 		}
 		/// <summary>
 		/// Gets the colour of the legend keys
@@ -142,10 +142,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the font to use for the keys
 		/// </summary>
-		/// <param name="in"> The font</param>
-		public void setLabelFont(Font @in)
+		/// <param name="font"> The font</param>
+		public void setLabelFont(Font font)
 		{
-			m_labelfont = @in;
+			m_labelfont = font;
 		}
 		/// <summary>
 		/// Gets the font used for the keys

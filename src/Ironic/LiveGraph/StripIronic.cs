@@ -149,10 +149,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Displays or hides the background grid lines
 		/// </summary>
-		/// <param name="in"> <b>true</b> to display the background grid lines</param>
-		public void setGridLines ( bool @in)
+		/// <param name="gridlines"> <b>true</b> to display the background grid lines</param>
+		public void setGridLines ( bool gridlines)
 		{
-			m_GridLines = @in;
+			m_GridLines = gridlines;
 			Invalidate();
 		}
 		/// <summary>
@@ -185,10 +185,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Defines the plotting type to use for the chart
 		/// </summary>
-		/// <param name="in"> The type to plot the figure <b>Ironic.LineStyles</b></param>
-		public void setPlotStyle ( Ironic.LineStyles @in )
+		/// <param name="style"> The type to plot the figure <b>Ironic.LineStyles</b></param>
+		public void setPlotStyle ( Ironic.LineStyles style )
 		{
-			m_PlotStyle = @in;
+			m_PlotStyle = style;
 			Invalidate();
 		}
 		/// <summary>
@@ -203,11 +203,11 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour of the gridlines
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setGridlineColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setGridlineColour(Color colour)
 		{
 			// This writes the shared static pen, so the change affects every chart.
-			StaticPenGrid.Color = @in;
+			StaticPenGrid.Color = colour;
 		}
 		/// <summary>
 		/// Gets the gridline colour
@@ -220,10 +220,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the first background colour of the chart
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setBackgroundColour1(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setBackgroundColour1(Color colour)
 		{
-			m_colour1 = @in;
+			m_colour1 = colour;
 		}
 		/// <summary>
 		/// Gets the first background colour of the chart
@@ -236,10 +236,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the second background colour of the chart
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setBackgroundColour2(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setBackgroundColour2(Color colour)
 		{
-			m_colour2 = @in;
+			m_colour2 = colour;
 		}
 		/// <summary>
 		/// Gets the second background colour of the chart
@@ -252,11 +252,11 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the background image to use which overrides the background colours
 		/// </summary>
-		/// <param name="in"> The image to use</param>
+		/// <param name="image"> The image to use</param>
 		/// <remarks> Use null to disable the background image</remarks>
-		public void setChartImage(Image @in)
+		public void setChartImage(Image image)
 		{
-			m_image = @in;
+			m_image = image;
 		}
 		/// <summary>
 		/// Gets the background image
@@ -277,13 +277,13 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the maximum number of plottable lines on the chart
 		/// </summary>
-		/// <param name="in"> The maximum number of plottable lines</param>
+		/// <param name="maxLines"> The maximum number of plottable lines</param>
 		/// <remarks> The default value is <b>10</b></remarks>
-		public void setMaxLines(int @in)
+		public void setMaxLines(int maxLines)
 		{
 			// Rebuilding the arrays wipes every line and queue and restores the default black line
 			// 1; the value is not checked, so zero or less makes the array setup fail.
-			m_maxplotlines = @in;
+			m_maxplotlines = maxLines;
 			InitializeControl();
 		}
 		/// <summary>

@@ -249,18 +249,18 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the font for the label to use on the X-Axis
 		/// </summary>
-		/// <param name="in">The font</param>
-		public void setLabelFont(Font @in)
+		/// <param name="font">The font</param>
+		public void setLabelFont(Font font)
 		{
-			m_labelFont = @in;
+			m_labelFont = font;
 		}
 		/// <summary>
 		/// Sets the font for the values on the X-Axis
 		/// </summary>
-		/// <param name="in"> The font</param>
-		public void setValueFont(Font @in)
+		/// <param name="font"> The font</param>
+		public void setValueFont(Font font)
 		{
-			m_valueFont = @in;
+			m_valueFont = font;
 		}
 		/// <summary>
 		/// Gets the font to use for the values on the X-Axis
@@ -273,10 +273,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour for the X-Axis label
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setLabelColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setLabelColour(Color colour)
 		{
-			m_labelcolour = @in;
+			m_labelcolour = colour;
 		}
 		/// <summary>
 		/// Gets the colour of the X-Axis label
@@ -289,10 +289,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour for the axis line
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setAxisColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setAxisColour(Color colour)
 		{
-			m_axiscolour= @in;
+			m_axiscolour= colour;
 		}
 		/// <summary>
 		/// Gets the colour for the X-Axis line
@@ -305,10 +305,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour of the X-Axis values
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setValueColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setValueColour(Color colour)
 		{
-			m_valuecolour = @in;
+			m_valuecolour = colour;
 		}
 		/// <summary>
 		/// Gets the value colour of the X-Axis

@@ -293,18 +293,18 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the font for the label for the Y-Axis
 		/// </summary>
-		/// <param name="in"> The font</param>
-		public void setLabelFont(Font @in)
+		/// <param name="font"> The font</param>
+		public void setLabelFont(Font font)
 		{
-			m_labelFont = @in;
+			m_labelFont = font;
 		}
 		/// <summary>
 		/// Sets the font for the values on the Y-Axis
 		/// </summary>
-		/// <param name="in"> The font</param>
-		public void setValueFont(Font @in)
+		/// <param name="font"> The font</param>
+		public void setValueFont(Font font)
 		{
-			m_valueFont = @in;
+			m_valueFont = font;
 		}
 		/// <summary>
 		/// Gets the font to use for the values on the Y-Axis
@@ -333,10 +333,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour for the Y-Axis label
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setLabelColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setLabelColour(Color colour)
 		{
-			m_labelcolour = @in;
+			m_labelcolour = colour;
 		}
 		/// <summary>
 		/// Gets the value colour of the Y-Axis
@@ -349,10 +349,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour for the axis line
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setAxisColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setAxisColour(Color colour)
 		{
-			m_axiscolour= @in;
+			m_axiscolour= colour;
 		}
 		/// <summary>
 		/// Gets the axis colour of the Y-Axis
@@ -365,10 +365,10 @@ namespace Ironic.LiveGraph
 		/// <summary>
 		/// Sets the colour of the Y-Axis values
 		/// </summary>
-		/// <param name="in"> The colour</param>
-		public void setValueColour(Color @in)
+		/// <param name="colour"> The colour</param>
+		public void setValueColour(Color colour)
 		{
-			m_valuecolour = @in;
+			m_valuecolour = colour;
 		}
 		/// <summary>
 		/// Gets the colour of the Y-Axis values
